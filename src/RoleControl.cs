@@ -7,8 +7,8 @@ public class RoleControl : MonoBehaviour
     {
         // Start positions are stored once here. Each PlayAnimator call moves its role back to this
         // spot.
-        mRole1OriPos1 = role1Animator.gameObject.transform.position;
-        mRole1OriPos2 = role2Animator.gameObject.transform.position;
+        mRole1OriPos = role1Animator.gameObject.transform.position;
+        mRole2OriPos = role2Animator.gameObject.transform.position;
     }
 	void Update () 
     {
@@ -161,7 +161,7 @@ public class RoleControl : MonoBehaviour
         mRole1CurAnimator = animatorName;
 
         //ResetPos
-        role1Animator.gameObject.transform.position = mRole1OriPos1;
+        role1Animator.gameObject.transform.position = mRole1OriPos;
     }
 
     void Role2PlayAnimator(string animatorName)
@@ -172,7 +172,7 @@ public class RoleControl : MonoBehaviour
         mRole2CurAnimator = animatorName;
 
         //ResetPos
-        role2Animator.gameObject.transform.position = mRole1OriPos2;
+        role2Animator.gameObject.transform.position = mRole2OriPos;
     }
 
    
@@ -180,8 +180,8 @@ public class RoleControl : MonoBehaviour
     private string mRole1CurAnimator     = "Standby1";
     private string mRole2CurAnimator     = "Standby1";
 
-    private Vector3 mRole1OriPos1        = Vector3.zero;
-    private Vector3 mRole1OriPos2        = Vector3.zero;
+    private Vector3 mRole1OriPos         = Vector3.zero;
+    private Vector3 mRole2OriPos         = Vector3.zero;
     private List<string> mRole1AnimatorList = new List<string>();
 
     private string mShanErGuangAnimator = "Shanerguang2";
