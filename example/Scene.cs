@@ -26,7 +26,7 @@ public class Scene
         GameObject enemyObject = new GameObject("enemy", play);
         enemyObject.transform.localPosition = new Vector3(2, 0, 0);
         roleControl.role2Animator = enemy = enemyObject.AddComponent<Animator>();
-        samurai.state = enemy.state = RoleControl.mRole1StandbyAni;
+        samurai.state = enemy.state = RoleControl.mStandbyAni;
         for (int i = 1; i <= 2; i++)
         {
             samurai.events.Add(("Shanerguang" + i, 0.4f, "PlayShanErGuangSound"));

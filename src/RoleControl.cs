@@ -74,7 +74,7 @@ public class RoleControl : MonoBehaviour
     /// </summary>
     public void ShanErGuang1()
     {
-        Role2PlayAnimator(mRole1BeishanAni);
+        Role2PlayAnimator(mRole2BeishanAni1);
 
         controlPanel.ShanErGuang1();
     }
@@ -84,7 +84,7 @@ public class RoleControl : MonoBehaviour
     /// </summary>
     public void ShanErGuang2()
     {
-        Role2PlayAnimator(mRole1BeishanAni2);
+        Role2PlayAnimator(mRole2BeishanAni2);
 
         controlPanel.ShanErGuang2();
     }
@@ -124,7 +124,7 @@ public class RoleControl : MonoBehaviour
     /// <param name="isQueue">是否播放片段，是否加入片段排队</param>
     public void Role1PlayAnimatorCheck(string aniName, bool isQueue = true)
     {
-        if (aniName == mRole1StandbyAni)
+        if (aniName == mStandbyAni)
         {
             Role1PlayAnimator(aniName);
         }
@@ -186,9 +186,9 @@ public class RoleControl : MonoBehaviour
 
     private string mShanErGuangAnimator = "Shanerguang2";
 
-    public const string mRole1StandbyAni          = "Standby1";
-    public const string mRole1BeishanAni          = "Beishan1";
-    public const string mRole1BeishanAni2         = "Beishan2";
+    public const string mStandbyAni               = "Standby1";
+    public const string mRole2BeishanAni1         = "Beishan1";
+    public const string mRole2BeishanAni2         = "Beishan2";
     public const string mRole1ShanerguangAni1     = "Shanerguang1";//扇二光
     public const string mRole1ShanerguangAni2     = "Shanerguang2";//扇二光
     public const string mRole1GuidiqiuraoAni      = "Guidiqiurao";
