@@ -27,7 +27,7 @@ public class RoleControl : MonoBehaviour
         {
             role1Animator.SetBool(mRole1CurAnimator, false);
 
-            if (stateInfo.IsName("Standby1"))
+            if (stateInfo.IsName(mStandbyAni))
             {
                 // In standby, the head of the queue is started without being queued again.
                 if (mRole1AnimatorList.Count > 0)
@@ -43,7 +43,7 @@ public class RoleControl : MonoBehaviour
                 {
                     mRole1AnimatorList.RemoveAt(0);
 
-                    Role1PlayAnimatorCheck("Standby1");
+                    Role1PlayAnimatorCheck(mStandbyAni);
                 }
             }
         }  
@@ -59,11 +59,11 @@ public class RoleControl : MonoBehaviour
         {
             role2Animator.SetBool(mRole2CurAnimator, false);
 
-            if (stateInfo.IsName("Standby1") == false)
+            if (stateInfo.IsName(mStandbyAni) == false)
             {
                 if (stateInfo.normalizedTime >= 1f)
                 {
-                    Role2PlayAnimator("Standby1");
+                    Role2PlayAnimator(mStandbyAni);
                 }
             }   
         }
@@ -177,14 +177,14 @@ public class RoleControl : MonoBehaviour
 
    
 
-    private string mRole1CurAnimator     = "Standby1";
-    private string mRole2CurAnimator     = "Standby1";
+    private string mRole1CurAnimator     = mStandbyAni;
+    private string mRole2CurAnimator     = mStandbyAni;
 
     private Vector3 mRole1OriPos         = Vector3.zero;
     private Vector3 mRole2OriPos         = Vector3.zero;
     private List<string> mRole1AnimatorList = new List<string>();
 
-    private string mShanErGuangAnimator = "Shanerguang2";
+    private string mShanErGuangAnimator = mRole1ShanerguangAni2;
 
     public const string mStandbyAni               = "Standby1";
     public const string mRole2BeishanAni1         = "Beishan1";
