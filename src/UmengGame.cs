@@ -6,7 +6,7 @@ public class UmengGame : MonoBehaviour
     void Start()
     {
         // Analytics starts once, when this object starts, with a fixed channel.
-        Umeng.Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", enChannel.BaiDu91.ToString());
+        Analytics.StartWithAppKeyAndChannelId("YOUR_UMENG_APP_KEY", enChannel.BaiDu91.ToString());
     }
     public static void DoGameEnd(int score)
     {
